@@ -1,0 +1,15 @@
+using UnityEngine;
+
+[System.Serializable]
+public class moveplay : MonoBehaviour
+{
+	public virtual void Start()
+	{
+	}
+
+	public virtual void Update()
+	{
+		// Called every frame; each Play call restarts the clip from the beginning.
+		audio.Play();
+	}
+}
