@@ -21,7 +21,7 @@ public static class Scenes
 		tank.AddComponent<PauseMenuScript>().enabled = false;
 		tank.AddComponent<HideCursorScript>();
 		tank.AddComponent<jsScore>();
-		tank.AddComponent<AudioSource>();
+		tank.AddComponent<AudioSource>().clip = new AudioClip { name = "engine" };
 		tank.AddComponent<moveplay>();
 		Child("spawnPoint", tank.transform);
 		return driver;

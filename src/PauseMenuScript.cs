@@ -38,6 +38,7 @@ public class PauseMenuScript : MonoBehaviour
 			jsScore.hit=0;
 			jsScore.TankKillCount=0;
 			jsScore.temp=0;
+			jsScore.lose=0;
 			Time.timeScale = 1;
 			PauseMenuScript pauseMenuScript2 = (PauseMenuScript) GetComponent(typeof(PauseMenuScript));
 			pauseMenuScript2.enabled = false;

@@ -10,6 +10,6 @@ public class moveplay : MonoBehaviour
 	public virtual void Update()
 	{
 		// Called every frame; each Play call restarts the clip from the beginning.
-		audio.Play();
+		if(!audio.isPlaying) audio.Play();
 	}
 }

@@ -199,7 +199,8 @@ namespace UnityEngine
 	public class AudioSource : Behaviour
 	{
 		public bool isPlaying;
-		public void Play() { isPlaying = true; }
+		public AudioClip clip;
+		public void Play() { isPlaying = true; Console.WriteLine("sound: " + clip.name); }
 		public static void PlayClipAtPoint(AudioClip clip, Vector3 position) { Console.WriteLine("sound: " + clip.name); }
 	}
 

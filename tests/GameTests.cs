@@ -235,8 +235,8 @@ public class GameTests
 	[Fact]
 	public void TankSoundPlays()
 	{
-		jsTank tank = Scenes.PlayerTank(Vector3.zero);
-		Play(1);
-		Assert.True(tank.audio.isPlaying);
+		Scenes.PlayerTank(Vector3.zero);
+		Play(3);
+		Assert.Single(output.ToString().Split('\n'), "sound: engine");
 	}
 }
