@@ -23,11 +23,9 @@ public class PauseMenuScript : MonoBehaviour
 		{
 			// Restores normal time, which UpdateScript set to 0 when escape was pressed.
 			Time.timeScale = 1;
-			PauseMenuScript pauseMenuScript = (PauseMenuScript) GetComponent(typeof(PauseMenuScript));
 			// Disabling this component stops OnGUI, so the menu and the cursor it shows go away.
-			pauseMenuScript.enabled = false;
-			HideCursorScript hideCursorScript = (HideCursorScript) GetComponent(typeof(HideCursorScript));
-			hideCursorScript.enabled = true;
+			GetComponent<PauseMenuScript>().enabled = false;
+			GetComponent<HideCursorScript>().enabled = true;
 		}
 		
 		if(GUI.Button(new Rect(60, 100, 180, 40), string.Empty, style5))
@@ -40,10 +38,8 @@ public class PauseMenuScript : MonoBehaviour
 			jsScore.temp=0;
 			jsScore.lose=0;
 			Time.timeScale = 1;
-			PauseMenuScript pauseMenuScript2 = (PauseMenuScript) GetComponent(typeof(PauseMenuScript));
-			pauseMenuScript2.enabled = false;
-			HideCursorScript hideCursorScript2 = (HideCursorScript) GetComponent(typeof(HideCursorScript));
-			hideCursorScript2.enabled = true;
+			GetComponent<PauseMenuScript>().enabled = false;
+			GetComponent<HideCursorScript>().enabled = true;
 		}
 		
 		if(GUI.Button(new Rect(60, 160, 180, 40), string.Empty, style6))

@@ -69,6 +69,7 @@ namespace UnityEngine
 		public Rigidbody rigidbody => (Rigidbody)GetComponent(typeof(Rigidbody));
 		public AudioSource audio => (AudioSource)GetComponent(typeof(AudioSource));
 		public Component GetComponent(Type type) => gameObject.GetComponent(type);
+		public T GetComponent<T>() where T : Component => (T)GetComponent(typeof(T));
 		internal void CopyTo(GameObject target)
 		{
 			Component c = (Component)MemberwiseClone();
