@@ -35,7 +35,7 @@ public class PauseMenuScript : MonoBehaviour
 			jsScore.life=5;
 			jsScore.hit=0;
 			jsScore.TankKillCount=0;
-			jsScore.temp=0;
+			jsScore.stagesCleared=0;
 			jsScore.lose=0;
 			Time.timeScale = 1;
 			GetComponent<PauseMenuScript>().enabled = false;

@@ -23,7 +23,7 @@ public class WinMenuScript : MonoBehaviour
 			jsScore.life =5;
 			jsScore.hit=0;
 			jsScore.TankKillCount=0;
-			jsScore.temp=0;
+			jsScore.stagesCleared=0;
 			jsScore.lose=0;
 		}
 		if(GUI.Button(new Rect(120, 300, 150, 50), string.Empty, style2)) Application.Quit();

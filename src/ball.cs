@@ -23,16 +23,15 @@ public class Ball : MonoBehaviour
 		Destroy(coll.gameObject);
 		jsScore.hit=0;
 		}
-		// Five kills load the next stage; temp counts stages cleared, and two clears load the win
-		// scene.
+		// Five kills load the next stage; two cleared stages load the win scene.
 		if(jsScore.TankKillCount==5) {
 		jsScore.life=5;
 		jsScore.hit=0;
 		jsScore.TankKillCount=0;
-		jsScore.temp++;
+		jsScore.stagesCleared++;
 		Application.LoadLevel("level2");
 		}
-		if(jsScore.temp==2) Application.LoadLevel("win");
+		if(jsScore.stagesCleared==2) Application.LoadLevel("win");
 		
 		}
 		else if(coll.gameObject.tag=="TANK") {

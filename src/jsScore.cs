@@ -16,7 +16,7 @@ public class jsScore : MonoBehaviour
 	[NonSerialized]
 	public static int lose;
 	[NonSerialized]
-	public static int temp;
+	public static int stagesCleared;
 	
 	public virtual void OnGUI()
 	{

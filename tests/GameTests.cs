@@ -15,7 +15,7 @@ public class GameTests
 		Console.SetOut(output);
 		Engine.Reset();
 		jsScore.life = 5;
-		jsScore.hit = jsScore.TankKillCount = jsScore.lose = jsScore.temp = 0;
+		jsScore.hit = jsScore.TankKillCount = jsScore.lose = jsScore.stagesCleared = 0;
 	}
 
 	static void Play(int frames, float step = 0.1f) { for(int i = 0; i < frames; i++) Engine.Frame(step); }
@@ -152,7 +152,7 @@ public class GameTests
 		Assert.DoesNotContain(second, GameObject.live);
 		Assert.Equal(1, jsScore.TankKillCount);
 		for(int i = 0; i < 4; i++) Hit(Target("ENEMY"), 4);
-		Assert.Equal(("level2", 5, 0, 1), (Application.loadedLevelName, jsScore.life, jsScore.TankKillCount, jsScore.temp));
+		Assert.Equal(("level2", 5, 0, 1), (Application.loadedLevelName, jsScore.life, jsScore.TankKillCount, jsScore.stagesCleared));
 		for(int i = 0; i < 5; i++) Hit(Target("ENEMY"), 4);
 		Assert.Equal("win", Application.loadedLevelName);
 	}
